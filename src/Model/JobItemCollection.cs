@@ -1,0 +1,6 @@
+using System.ComponentModel;
+
+namespace TmCommander.Model {
+    public class JobItemCollection : BindingList<JobItem> {
+    }
+}

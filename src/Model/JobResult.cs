@@ -1,0 +1,7 @@
+namespace TmCommander.Model {
+    public enum JobResult {
+        Undefined,
+        Success,
+        Failed
+    }
+}

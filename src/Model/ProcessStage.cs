@@ -1,0 +1,9 @@
+namespace TmCommander.Model {
+    public enum ProcessStage {
+        Undefined,
+        StartReady,
+        Executing,
+        Suspended,
+        Finished
+    }
+}
