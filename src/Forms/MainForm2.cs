@@ -834,7 +834,7 @@ namespace TmCommander.Forms {
 
       //--------------------------------------------------------------------------------
       private void _LogToolStripButton_Click( object sender, EventArgs e ) {
-         throw new Exception( "EEEEERRRRR" );
+         LogFilesForm.Execute();
       }
 
       /// <summary>
