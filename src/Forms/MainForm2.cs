@@ -7,8 +7,6 @@ using System.Data;
 using SSH.Eula.AF.Core;
 using SSH.Eula.AF.WinForms;
 
-using TmCommander.Common;
-using TmCommander.Gen;
 using TmCommander.Model;
 using SSH.Eula.WinForms;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SSH.Eula.WinForms;
-using TmCommander.Model.Properties;
 
 namespace TmCommander.Model {
     /// <summary>

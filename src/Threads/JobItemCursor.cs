@@ -1,6 +1,5 @@
 using System;
 using TmCommander.Model;
-using TmCommander.Model.Properties;
 using System.Windows.Forms;
 
 namespace TmCommander.Threads {
