@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Threading;
 using SSH.Eula.WinForms;
@@ -19,7 +20,7 @@ namespace TmCommander.Model {
             set {
                 if (mPower != value) {
                     mPower = value;
-                    NotifyPropertyChanged("Power");
+                    NotifyPropertyChanged();
                 }
             }
         }
@@ -34,7 +35,7 @@ namespace TmCommander.Model {
             set {
                 if (mJobPower != value) {
                     mJobPower = value;
-                    NotifyPropertyChanged("JobPower");
+                    NotifyPropertyChanged();
                 }
             }
         }
@@ -49,7 +50,7 @@ namespace TmCommander.Model {
             set {
                 if (mIsConnected != value) {
                     mIsConnected = value;
-                    NotifyPropertyChanged("IsConnected");
+                    NotifyPropertyChanged();
                 }
                 IMainFormService mainFormService = AppShell.Instance.MainFormService;
                 if (mainFormService != null) {
@@ -89,11 +90,12 @@ namespace TmCommander.Model {
 
         /// <summary>
         /// The monitor thread writes the values, so the event is raised on the main form's thread
-        /// through BeginInvoke.
+        /// through BeginInvoke. It names no property, which tells the bound power boxes that every
+        /// property changed: Mono's bindings through a BindingSource reread their item only then.
         /// </summary>
-        private void NotifyPropertyChanged(string pPropName) {
+        private void NotifyPropertyChanged() {
             if (PropertyChanged != null) {
-                ControlFns.BeginInvoke(AppShell.Instance.MainForm, NotifyPropertyChangedImpl, pPropName);
+                ControlFns.BeginInvoke(AppShell.Instance.MainForm, NotifyPropertyChangedImpl, String.Empty);
             }
         }
 
