@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SSH.TmCommander.Common;
+using TmCommander.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TmCommander.Tests
+{
+    /// <summary>
+    /// The program as Program and MainForm2 join it: the shell with its settings, the test
+    /// configuration with the schedule chosen in the choice dialog, and the main form.
+    /// </summary>
+    sealed class Session : IDisposable
+    {
+        public readonly AppShell Shell;
+        public readonly MainForm2 Form;
+
+        public Session(bool pDummy, int pChoice = 0, string pServer = "TestServer.xml")
+        {
+            Shell = Load(pDummy, pChoice, pServer);
+            Form = new MainForm2();
+            Form.Show();
+            Harness.Pump();
+        }
+
+        public static AppShell Load(bool pDummy, int pChoice, string pServer = "TestServer.xml")
+        {
+            File.Copy(Harness.File("TestConf.xml"), CommonFns.ConfigFileFullName, true);
+            var shell = new AppShell();
+            shell.AddServices();
+            shell.AppSettings.IsDummy = pDummy;
+            shell.AppSettings.TmServerName = pServer;
+            Harness.Answer(f => Harness.Choose(f, pChoice));
+            shell.LoadConf();
+            return shell;
+        }
+
+        public void Dispose()
+        {
+            Form.Close();
+            Form.Dispose();
+            Shell.Dispose();
+            // The idle handlers of a closed program would otherwise run in the next test's dialogs.
+            Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), Shell, "OnIdle");
+            Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), Form, "OnIdle");
+        }
+    }
+
+    static class Harness
+    {
+        public static string File(string pName)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, pName);
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog the way an operator would, once it is open.
+        /// </summary>
+        public static void Answer(Action<Form> pAnswer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog != null) {
+                    timer.Dispose();
+                    pAnswer(dialog);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Picks a schedule in the choice dialog and presses OK; a negative index cancels.
+        /// </summary>
+        public static void Choose(Form pDialog, int pIndex)
+        {
+            if (pIndex < 0) {
+                ((Button)pDialog.CancelButton).PerformClick();
+                return;
+            }
+            ((ListBox)pDialog.Controls.Find("_GraphicListBox", true)[0]).SelectedIndex = pIndex;
+            ((Button)pDialog.AcceptButton).PerformClick();
+        }
+
+        /// <summary>
+        /// Clicks a command's tool button, as the form's invokers do.
+        /// </summary>
+        public static void Execute(AppShell pShell, string pCommandKey)
+        {
+            var button = new ToolStripButton();
+            pShell.UICommandService.AddInvoker(pCommandKey, button);
+            button.PerformClick();
+        }
+
+        public static void Pump()
+        {
+            Application.DoEvents();
+        }
+
+        public static void WaitFor(Func<bool> pCondition, int pTimeoutMs = 15000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(pTimeoutMs);
+            while (!pCondition()) {
+                Assert.True(DateTime.Now < end, "timed out");
+                Pump();
+                Thread.Sleep(50);
+            }
+            Pump();
+        }
+
+        /// <summary>
+        /// The texts a dialog holds (a message box keeps its message in a field).
+        /// </summary>
+        public static string[] Texts(Form pDialog)
+        {
+            return pDialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(pDialog)).ToArray();
+        }
+
+        public static T Field<T>(object pOwner, string pName)
+        {
+            return (T)pOwner.GetType().GetField(pName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(pOwner);
+        }
+    }
+}
