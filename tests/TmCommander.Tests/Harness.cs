@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using SSH.TmCommander.Common;
 using TmCommander.Forms;
+using TmCommander.Model;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -21,9 +22,14 @@ namespace TmCommander.Tests
         public readonly AppShell Shell;
         public readonly MainForm2 Form;
 
+        readonly bool mLogDirExisted;
+        readonly string[] mLogs;
+
         public Session(bool pDummy, int pChoice = 0, string pServer = "TestServer.xml")
         {
             Shell = Load(pDummy, pChoice, pServer);
+            mLogDirExisted = Directory.Exists(LogFile.GetDirFullName());
+            mLogs = LogFile.GetFiles() ?? new string[0];
             Form = new MainForm2();
             Form.Show();
             Harness.Pump();
@@ -41,8 +47,29 @@ namespace TmCommander.Tests
             return shell;
         }
 
+        /// <summary>
+        /// The job logs written since the session began.
+        /// </summary>
+        public string[] NewLogs()
+        {
+            return (LogFile.GetFiles() ?? new string[0]).Except(mLogs).ToArray();
+        }
+
         public void Dispose()
         {
+            // A run still going is broken off, so that its log is written before the log folder is
+            // left as the session found it.
+            JobCore core = Shell.Job.Core;
+            if (core != null && core.IsSubjectOfBreak) {
+                core.Break();
+                Harness.WaitFor(() => core.ProcessStage == ProcessStage.Finished);
+            }
+            foreach (string file in NewLogs()) {
+                File.Delete(file);
+            }
+            if (!mLogDirExisted && Directory.Exists(LogFile.GetDirFullName())) {
+                Directory.Delete(LogFile.GetDirFullName());
+            }
             Form.Close();
             Form.Dispose();
             Shell.Dispose();

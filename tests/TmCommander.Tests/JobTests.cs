@@ -48,9 +48,11 @@ namespace TmCommander.Tests
                 Assert.Equal(core.Items.Count, core.ExecutedItemCount);
                 Assert.True(core.StartPower > 1000);
                 Assert.Equal(100 * core.DescentPower / core.StartPower, core.DescentInPerc, 6);
-
-                string log = File.ReadAllText(LogFile.GetFiles().OrderBy(f => f).Last());
-                Assert.Contains("[Мощность до: ", log);
+                // The log is written on a stream thread once the job has finished.
+                string[] logs = null;
+                Harness.WaitFor(() => (logs = session.NewLogs()).Length > 0 && new FileInfo(logs[0]).Length > 0);
+                string log = File.ReadAllText(logs.Single());
+                Assert.Contains(string.Format("[Мощность до: {0:N2} МВт] [Мощность после: {1:N2} МВт] [Снижение: {2:N1} %]", core.StartPower, core.StartPower - core.DescentPower, core.DescentInPerc), log);
                 JobItem[] switchedOff = core.Items.Where(i => i.AttemptCount > 0 && i.JobResult == JobResult.Success).ToArray();
                 Assert.Equal(switchedOff.Length > 0, log.Contains("Отключено:"));
                 foreach (JobItem item in switchedOff) {

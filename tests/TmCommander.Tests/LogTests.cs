@@ -14,28 +14,39 @@ namespace TmCommander.Tests
         {
             using (var session = new Session(true, 0))
             {
+                // The logs already there are set aside for the test and put back after it.
                 string dir = LogFile.GetDirFullName();
+                string saved = dir + ".saved";
                 if (Directory.Exists(dir)) {
-                    Directory.Delete(dir, true);
+                    Directory.Move(dir, saved);
                 }
-                Assert.Null(LogFile.GetFiles());
-                Directory.CreateDirectory(dir);
-                File.WriteAllText(Path.Combine(dir, LogFile.BuildFileName(new DateTime(2026, 1, 3, 9, 5, 7))), "first");
-                File.WriteAllText(Path.Combine(dir, LogFile.BuildFileName(new DateTime(2026, 11, 30, 23, 0, 0))), "second");
-                File.WriteAllText(Path.Combine(dir, "other.txt"), "not a job log");
-                string[] names = null;
-                string text = null;
-                Harness.Answer(f => {
-                    names = ((DataGridView)f.Controls.Find("_DataGridView1", true)[0]).Rows.Cast<DataGridViewRow>()
-                        .Select(r => ((LogFile)r.DataBoundItem).FileName).ToArray();
-                    text = f.Controls.Find("_LogTextBox", true)[0].Text;
-                    f.Close();
-                });
+                try {
+                    Assert.Null(LogFile.GetFiles());
+                    Directory.CreateDirectory(dir);
+                    File.WriteAllText(Path.Combine(dir, LogFile.BuildFileName(new DateTime(2026, 1, 3, 9, 5, 7))), "first");
+                    File.WriteAllText(Path.Combine(dir, LogFile.BuildFileName(new DateTime(2026, 11, 30, 23, 0, 0))), "second");
+                    File.WriteAllText(Path.Combine(dir, "other.txt"), "not a job log");
+                    string[] names = null;
+                    string text = null;
+                    Harness.Answer(f => {
+                        names = ((DataGridView)f.Controls.Find("_DataGridView1", true)[0]).Rows.Cast<DataGridViewRow>()
+                            .Select(r => ((LogFile)r.DataBoundItem).FileName).ToArray();
+                        text = f.Controls.Find("_LogTextBox", true)[0].Text;
+                        f.Close();
+                    });
 
-                Harness.Field<ToolStripButton>(session.Form, "_LogToolStripButton").PerformClick();
+                    Harness.Field<ToolStripButton>(session.Form, "_LogToolStripButton").PerformClick();
 
-                Assert.Equal(new[] { "2026-11-30_{23.00.00}.txt", "2026-01-03_{09.05.07}.txt" }, names);
-                Assert.Equal("second", text);
+                    Assert.Equal(new[] { "2026-11-30_{23.00.00}.txt", "2026-01-03_{09.05.07}.txt" }, names);
+                    Assert.Equal("second", text);
+                } finally {
+                    if (Directory.Exists(dir)) {
+                        Directory.Delete(dir, true);
+                    }
+                    if (Directory.Exists(saved)) {
+                        Directory.Move(saved, dir);
+                    }
+                }
             }
         }
 

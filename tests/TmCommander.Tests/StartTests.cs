@@ -21,7 +21,6 @@ namespace TmCommander.Tests
             Harness.Answer(f => Harness.Choose(f, 0));
             var timer = new Timer { Interval = 200 };
             timer.Tick += delegate {
-                System.IO.File.AppendAllText("/tmp/scratch.log", string.Join(";", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " modal=" + f.Modal + " vis=" + f.Visible + " disp=" + f.IsDisposed)) + " " + (AppShell.Instance.Monitor == null ? "nomon" : AppShell.Instance.Monitor.IsConnected.ToString()) + "\n");
                 form = Application.OpenForms.OfType<MainForm2>().FirstOrDefault();
                 if (form != null && AppShell.Instance.Monitor.IsConnected) {
                     timer.Dispose();
