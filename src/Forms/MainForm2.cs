@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 
 using SSH.Eula.AF.Core;
 using SSH.Eula.AF.WinForms;
@@ -71,6 +72,14 @@ namespace TmCommander.Forms {
          _job.RunFired += new EventHandler<EventArgs>( JobRunFired );
          _job.NewFired += new EventHandler<EventArgs>( JobNewFired );
 
+         // Mono's 7-argument Binding constructor leaves formatting off, which would ignore the
+         // format strings of these boxes. Mono also parses a number back only without group
+         // separators, so a box showing 1,805.700 could not be left; it is parsed as on .NET.
+         foreach( Control _box in new Control[] { checkedValueBox, textBox1, _JobStartValueTextBox, _JobDescentTextBox, _JobDescentInPercTextBox } ) {
+            Binding _binding = _box.DataBindings[ "Text" ];
+            _binding.FormattingEnabled = true;
+            _binding.Parse += new ConvertEventHandler( FormattedBinding_Parse );
+         }
          // The designer gives these sources only a type; the live shell objects are attached here.
          _MonitorBindingSource.DataSource = mShell.Monitor;
          _MainCollectionBindingSource.DataSource = mShell.RestrCollection;
@@ -104,6 +113,12 @@ namespace TmCommander.Forms {
          Application.Idle += new EventHandler( OnIdle );
       }
 
+
+      //--------------------------------------------------------------------------------
+      private void FormattedBinding_Parse( object sender, ConvertEventArgs e ) {
+         string _text = (string)e.Value;
+         e.Value = String.IsNullOrEmpty( _text ) ? (object)null : Double.Parse( _text, NumberStyles.Any );
+      }
 
       //--------------------------------------------------------------------------------
       private void UpdateUi_items() {
@@ -146,7 +161,9 @@ namespace TmCommander.Forms {
 
       #region IMainFormService Members
       void IMainFormService.ChangeGraphicBegin() {
-
+         // Moves to the first queue before the swap: Mono's grid keeps the old current row, which
+         // a shorter collection does not have.
+         _MainCollectionBindingSource.Position = 0;
       }
       void IMainFormService.ChangeGraphicEnd() {
          // Reassigned so that the grid follows whatever collection mShell holds after the graphic
@@ -187,6 +204,9 @@ namespace TmCommander.Forms {
          // Empties the core source so the Add on the next run makes the new Core the only, and
          // current, item. Otherwise the bound text boxes would keep showing the first core.
          _JobCoreBindingSource.Clear();
+         // Detached, so that the next run attaches the streams grid to that run's streams: Mono's
+         // source would keep this core's streams.
+         _JobStreamCollectionBindingSource.DataSource = null;
       }
 
       //--------------------------------------------------------------------------------
@@ -321,8 +341,10 @@ namespace TmCommander.Forms {
          // A checkbox cell stays dirty until focus leaves the cell. Committing here writes
          // JobChecked into the bound Restr on the click itself, so the selection and the values
          // bound to it update at once. CheckUnderJobs is re-run after each committed toggle only
-         // when CustomerCode is 1.
-         if( _MainDataGridView.IsCurrentCellDirty ) {
+         // when CustomerCode is 1. Mono's grid never marks the cell dirty: there an edited value
+         // that differs from the bound one is the dirty state, and the click runs this handler.
+         DataGridViewCell _cell = _MainDataGridView.CurrentCell;
+         if( _MainDataGridView.IsCurrentCellDirty || ( _cell != null && !Equals( _cell.EditedFormattedValue, _cell.FormattedValue ) ) ) {
             _MainDataGridView.CommitEdit( DataGridViewDataErrorContexts.Commit );
             if( mShell.CustomerCode == 1 ) {
                mShell.RestrCollection.CheckUnderJobs();
@@ -343,6 +365,8 @@ namespace TmCommander.Forms {
          var rec = (Restr)_row.DataBoundItem;
          if( _columnName.Equals( "DetailsButton" ) ) {
             RestrDetailsForm.Show( rec );
+         } else if( _columnName.Equals( "JobChecked" ) ) {
+            MainGrid_CurrentCellDirtyStateChanged( _grid, EventArgs.Empty );
          }
       }
 

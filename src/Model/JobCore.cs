@@ -170,11 +170,12 @@ namespace TmCommander.Model {
 
         /// <summary>
         /// Setters run on the monitor and stream threads, so the event is raised on the main form's
-        /// thread through BeginInvoke.
+        /// thread through BeginInvoke. It names no property, which tells the bound boxes that every
+        /// property changed: Mono's bindings through a BindingSource reread their item only then.
         /// </summary>
         private void NotifyPropertyChanged(string pPropName) {
             if (PropertyChanged != null) {
-                ControlFns.BeginInvoke(AppShell.Instance.MainForm, NotifyPropertyChangedImpl, pPropName);
+                ControlFns.BeginInvoke(AppShell.Instance.MainForm, NotifyPropertyChangedImpl, String.Empty);
             }
         }
 

@@ -79,6 +79,8 @@ namespace TmCommander.Tests
             using (var session = new Session(true, 0))
             {
                 AppShell shell = session.Shell;
+                // Queue 3 is current, a row that the second schedule does not have.
+                Harness.ClickCell(session.Form._MainDataGridView, "RestrNum", 2);
                 Harness.Answer(f => Harness.Choose(f, 1));
 
                 Harness.Execute(shell, "TRY_CHANGE_GRAPHIC");

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -123,6 +124,27 @@ namespace TmCommander.Tests
             var button = new ToolStripButton();
             pShell.UICommandService.AddInvoker(pCommandKey, button);
             button.PerformClick();
+        }
+
+        /// <summary>
+        /// What a control raises on a click of the left mouse button over one of its points.
+        /// </summary>
+        public static void Click(Control pControl, Point pAt)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, pAt.X, pAt.Y, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" }) {
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pControl, new object[] { e });
+            }
+            Pump();
+        }
+
+        /// <summary>
+        /// Clicks the middle of a grid cell.
+        /// </summary>
+        public static void ClickCell(DataGridView pGrid, string pColumn, int pRow)
+        {
+            Rectangle cell = pGrid.GetCellDisplayRectangle(pGrid.Columns[pColumn].Index, pRow, false);
+            Click(pGrid, new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
         }
 
         public static void Pump()

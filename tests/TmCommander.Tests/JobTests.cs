@@ -48,6 +48,12 @@ namespace TmCommander.Tests
                 Assert.Equal(core.Items.Count, core.ExecutedItemCount);
                 Assert.True(core.StartPower > 1000);
                 Assert.Equal(100 * core.DescentPower / core.StartPower, core.DescentInPerc, 6);
+                // The job panel shows the run's figures, as its log does.
+                TextBox descentBox = Harness.Field<TextBox>(session.Form, "_JobDescentTextBox");
+                Harness.WaitFor(() => descentBox.Text == core.DescentPower.ToString("N3"));
+                Assert.Equal(core.StartPower.ToString("N3"), Harness.Field<TextBox>(session.Form, "_JobStartValueTextBox").Text);
+                Assert.Equal(core.DescentInPerc.ToString("0.0 '%'"), Harness.Field<TextBox>(session.Form, "_JobDescentInPercTextBox").Text);
+
                 // The log is written on a stream thread once the job has finished.
                 string[] logs = null;
                 Harness.WaitFor(() => (logs = session.NewLogs()).Length > 0 && new FileInfo(logs[0]).Length > 0);
@@ -97,6 +103,11 @@ namespace TmCommander.Tests
                 Assert.Null(job.Core);
                 Assert.True(job.IsSubjectOfRun);
                 Assert.False(session.Form._MainDataGridView.Columns["JobChecked"].ReadOnly);
+
+                // The next run, with streams, shows its own streams from its start.
+                job.UsesStreams = true;
+                Harness.Execute(shell, "JOB_RUN");
+                Assert.Equal(new[] { 1, 2 }, session.Form._JobStreamsDataGridView.Rows.Cast<DataGridViewRow>().Select(r => ((JobStream)r.DataBoundItem).StreamNum));
             }
         }
 

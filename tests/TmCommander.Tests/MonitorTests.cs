@@ -1,4 +1,6 @@
+using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TmCommander.Model;
 using Xunit;
@@ -54,6 +56,12 @@ namespace TmCommander.Tests
                 Harness.WaitFor(() => shell.RestrCollection.All(q => q.Items.Any(i => i.ObjectState != ObjectState.Undefined)));
                 // The simulated total is 1000 plus the power of every item that is on.
                 Harness.WaitFor(() => shell.Monitor.Power == 1000 + shell.RestrCollection.Sum(q => q.GetPower()));
+                // The power box shows it with group separators, and focus may still leave the box.
+                TextBox box = Harness.Field<TextBox>(session.Form, "checkedValueBox");
+                Harness.WaitFor(() => box.Text == shell.Monitor.Power.Value.ToString("N3") && box.Text.Contains(","));
+                var leaving = new CancelEventArgs();
+                typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { leaving });
+                Assert.False(leaving.Cancel);
             }
         }
 
@@ -64,14 +72,13 @@ namespace TmCommander.Tests
             {
                 AppShell shell = session.Shell;
                 Harness.WaitFor(() => shell.Monitor.IsConnected);
-                // What the queue grid does on a check when CustomerCode is 1 (Mono's grid never raises
-                // CurrentCellDirtyStateChanged, so the check is made here).
-                shell.RestrCollection.OrderedList[2].JobChecked = true;
-                shell.RestrCollection.CheckUnderJobs();
+                // CustomerCode is 1.
+                Harness.ClickCell(session.Form._MainDataGridView, "JobChecked", 2);
 
                 Assert.True(shell.RestrCollection.All(q => q.JobChecked));
                 // Queues with no known state add nothing.
-                Harness.WaitFor(() => shell.Monitor.JobPower == 12.5);
+                TextBox selectedPower = Harness.Field<TextBox>(session.Form, "textBox1");
+                Harness.WaitFor(() => selectedPower.Text == "12.500");
             }
         }
     }
