@@ -65,7 +65,7 @@ namespace TmCommander.Model {
             private set {
                 if (mProcessStage != value) {
                     mProcessStage = value;
-                    NotifyPropertyChanged("ProcessStage");
+                    NotifyPropertyChanged();
                 }
             }
         }
@@ -85,7 +85,7 @@ namespace TmCommander.Model {
             private set {
                 if (mStartPower != value) {
                     mStartPower = value;
-                    NotifyPropertyChanged("StartPower");
+                    NotifyPropertyChanged();
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace TmCommander.Model {
             private set {
                 if (mDescentInPerc != value) {
                     mDescentInPerc = value;
-                    NotifyPropertyChanged("DescentInPerc");
+                    NotifyPropertyChanged();
                 }
             }
         }
@@ -109,7 +109,7 @@ namespace TmCommander.Model {
             private set {
                 if (mDescentPower != value) {
                     mDescentPower = value;
-                    NotifyPropertyChanged("DescentPower");
+                    NotifyPropertyChanged();
                 }
             }
         }
@@ -127,7 +127,7 @@ namespace TmCommander.Model {
             private set {
                 if (mExecutedItemCount != value) {
                     mExecutedItemCount = value;
-                    NotifyPropertyChanged("ExecutedItemCount");
+                    NotifyPropertyChanged();
                 }
             }
         }
@@ -173,7 +173,7 @@ namespace TmCommander.Model {
         /// thread through BeginInvoke. It names no property, which tells the bound boxes that every
         /// property changed: Mono's bindings through a BindingSource reread their item only then.
         /// </summary>
-        private void NotifyPropertyChanged(string pPropName) {
+        private void NotifyPropertyChanged() {
             if (PropertyChanged != null) {
                 ControlFns.BeginInvoke(AppShell.Instance.MainForm, NotifyPropertyChangedImpl, String.Empty);
             }
