@@ -86,10 +86,16 @@ namespace TmCommander.Forms
     {
       var currItem = _BindingSource1.Current as LogFile;
       // Cleared first so the box stays empty when there is no current item. Otherwise the whole
-      // file is reread on every change of selection.
+      // file is reread on every change of selection. A file that cannot be read, being deleted
+      // or still written, shows the reason instead.
       _LogTextBox.Clear();
       if (currItem != null)
-        _LogTextBox.Text = System.IO.File.ReadAllText(currItem.FileFullName);
+        try {
+          _LogTextBox.Text = System.IO.File.ReadAllText(currItem.FileFullName);
+        }
+        catch (System.IO.IOException ex) {
+          _LogTextBox.Text = ex.Message;
+        }
     }
   }
 }

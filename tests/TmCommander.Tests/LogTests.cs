@@ -27,11 +27,15 @@ namespace TmCommander.Tests
                     File.WriteAllText(Path.Combine(dir, LogFile.BuildFileName(new DateTime(2026, 11, 30, 23, 0, 0))), "second");
                     File.WriteAllText(Path.Combine(dir, "other.txt"), "not a job log");
                     string[] names = null;
-                    string text = null;
+                    string text = null, deletedText = null;
                     Harness.Answer(f => {
                         names = ((DataGridView)f.Controls.Find("_DataGridView1", true)[0]).Rows.Cast<DataGridViewRow>()
                             .Select(r => ((LogFile)r.DataBoundItem).FileName).ToArray();
                         text = f.Controls.Find("_LogTextBox", true)[0].Text;
+                        // A log deleted while the journal is open shows why it cannot be read.
+                        File.Delete(Path.Combine(dir, names[1]));
+                        Harness.Field<BindingSource>(f, "_BindingSource1").Position = 1;
+                        deletedText = f.Controls.Find("_LogTextBox", true)[0].Text;
                         f.Close();
                     });
 
@@ -39,6 +43,7 @@ namespace TmCommander.Tests
 
                     Assert.Equal(new[] { "2026-11-30_{23.00.00}.txt", "2026-01-03_{09.05.07}.txt" }, names);
                     Assert.Equal("second", text);
+                    Assert.Contains(names[1], deletedText);
                 } finally {
                     if (Directory.Exists(dir)) {
                         Directory.Delete(dir, true);
