@@ -194,6 +194,11 @@ namespace TmCommander.Threads {
         private void Update_TS() {
             int n;
 
+            // A schedule with no items has no status arrays, and nothing to read.
+            if (mTagIdArray_TS == null) {
+                return;
+            }
+
             Int16 count = (Int16)mTagIdArray_TS.Length;
             UInt32 timeOut = 0;    // 0 unlimited. Milliseconds
             TStatusPoint[] resDataArray = mTagDataArray_TS;

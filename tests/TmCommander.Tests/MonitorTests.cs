@@ -33,6 +33,12 @@ namespace TmCommander.Tests
                 Assert.Equal("", Harness.Field<ToolStripStatusLabel>(session.Form, "toolStripStatusLabel1").Text);
                 Assert.False(Harness.Field<ToolStripButton>(session.Form, "toolStripButton1").Visible);
             }
+            // A schedule with no feeders still reads the total power.
+            using (var session = new Session(false, 2))
+            {
+                Harness.WaitFor(() => session.Shell.Monitor.IsConnected);
+                Assert.Equal(500, session.Shell.Monitor.Power);
+            }
         }
 
         [Fact]
