@@ -172,6 +172,7 @@ namespace TmCommander.Model {
         /// Setters run on the monitor and stream threads, so the event is raised on the main form's
         /// thread through BeginInvoke. It names no property, which tells the bound boxes that every
         /// property changed: Mono's bindings through a BindingSource reread their item only then.
+        /// The handler is checked again there, since the last one may have been removed meanwhile.
         /// </summary>
         private void NotifyPropertyChanged() {
             if (PropertyChanged != null) {
@@ -180,7 +181,9 @@ namespace TmCommander.Model {
         }
 
         private void NotifyPropertyChangedImpl(string pPropName) {
-            PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(pPropName));
+            if (PropertyChanged != null) {
+                PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(pPropName));
+            }
         }
 
         #endregion

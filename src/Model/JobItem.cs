@@ -137,7 +137,9 @@ namespace TmCommander.Model {
         }
 
         private void NotifyPropertyChangedImpl(string pPropName) {
-            PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(pPropName));
+            if (PropertyChanged != null) {
+                PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(pPropName));
+            }
         }
 
         #endregion

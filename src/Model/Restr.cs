@@ -106,7 +106,9 @@ namespace TmCommander.Model {
         }
 
         private void NotifyPropertyChangedImpl(string pPropName) {
-            PropertyChanged(this, new PropertyChangedEventArgs(pPropName));
+            if (PropertyChanged != null) {
+                PropertyChanged(this, new PropertyChangedEventArgs(pPropName));
+            }
         }
 
         #endregion
