@@ -10,14 +10,20 @@ namespace TmCommander.Model
         private readonly List<string> mLines = new List<string>();
         private readonly object mSyncRoot = new object();
 
+        /// <summary>
+        /// A copy taken under the lock, so it can be enumerated while lines are still added.
+        /// </summary>
         public IList<string> Lines
         {
-            get { return mLines; }
+            get { lock (mSyncRoot) { return new List<string>(mLines); } }
         }
 
         public void Clear()
         {
-            mLines.Clear();
+            lock (mSyncRoot)
+            {
+                mLines.Clear();
+            }
         }
 
         public void AddLine(string pLine)
