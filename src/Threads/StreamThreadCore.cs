@@ -67,6 +67,8 @@ namespace TmCommander.Threads
           return;
         var nLastRefresh = 0;
         foreach (var bn in mJobStream.Items) {
+          if (mStopRequested)
+            return;
           if (bn.JobResult.Equals(JobResult.Undefined) && bn.RestrItem.ObjectState.Equals(ObjectState.On)) {
             mJobItemCursor.Go(bn);
             var d = DateTime.Now;
@@ -77,10 +79,11 @@ namespace TmCommander.Threads
             var tmCommandReturnCode = TmFns.TurnOffObjectInBatch(mConnectionService.Connection, bn.RestrItem);
             s = string.Format("{0}\t [ТС:{1}] Отключить, Результат:[{2}] [{3}]", DateTime.Now, bn.CommandTagId, tmCommandReturnCode, bn.ObjectName);
             AppShell.Instance.Job.LogContent.AddLine(s);
-            // Polls every 100 ms until the object leaves On or the interval passes, for example 15
-            // s.
+            // Polls every 100 ms until the object leaves On, the interval passes, for example 15
+            // s, or Stop is called.
             while (bn.RestrItem.ObjectState.Equals(ObjectState.On)
-                   && DateTime.Now.Subtract(d).TotalSeconds < CommandResult_IntervalInSec)
+                   && DateTime.Now.Subtract(d).TotalSeconds < CommandResult_IntervalInSec
+                   && !mStopRequested)
               Thread.Sleep(100);
             // Uses a post-increment, so the refresh first fires on the 11th commanded item and
             // then on every 11th after that.
