@@ -125,8 +125,14 @@ namespace TmCommander
             if (input == null)
                 throw new Exception(fileName + " not found");
             _confDoc = new XmlDocument();
-            _confDoc.Load(input);
-            input.Dispose();
+            try
+            {
+                _confDoc.Load(input);
+            }
+            finally
+            {
+                input.Dispose();
+            }
             LoadConfCore();
             // The signature is checked after parsing, so an unsigned file still loads and can be
             // viewed; only RunJob refuses it.
@@ -406,7 +412,7 @@ namespace TmCommander
         /// </summary>
         bool _isProtection = true;
         int _customerCode;
-        int _commandResultInSec;
+        int _commandResultInSec = 15;
         TraceFileService _traceFileService;
     }
 }

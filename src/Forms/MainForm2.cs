@@ -15,6 +15,7 @@ namespace TmCommander.Forms {
    internal partial class MainForm2 : Form, IMainFormBaseService, IMainFormService {
       private AppShell mShell;
       private bool mInStopping;
+      private Font mBoldFont;
 
       //--------------------------------------------------------------------------------
       public MainForm2() {
@@ -41,6 +42,7 @@ namespace TmCommander.Forms {
          // The DPI reported for the form is stored in the shell for use elsewhere.
          Graphics currGraphics = CreateGraphics();
          Single dpiX = currGraphics.DpiX;
+         currGraphics.Dispose();
          mShell.DpiX = dpiX;
 
          // The warning panel is shown only when the configuration is unsigned. The
@@ -531,7 +533,10 @@ namespace TmCommander.Forms {
                if( _processStage == ProcessStage.Finished ) {
                   color = Color.Red;
                } else {
-                  e.CellStyle.Font = new Font( e.CellStyle.Font, FontStyle.Bold );
+                  // Made once, since the grid formats its cells on every repaint.
+                  if( mBoldFont == null )
+                     mBoldFont = new Font( e.CellStyle.Font, FontStyle.Bold );
+                  e.CellStyle.Font = mBoldFont;
                }
             }
          } else if( _columnName.Equals( "FailedItemCount" ) ) {

@@ -27,7 +27,8 @@ namespace TmCommander.Threads
         try {
           MainCycle();
         }
-        catch (Exception) {
+        catch (Exception ex) {
+          AppShell.Instance.TraceFileService.Write(ExceptionFns.ParseException(ex, true));
         }
       }
       finally {
