@@ -291,11 +291,11 @@ namespace TmCommander.Threads {
         }
 
         /// <summary>
-        /// Returns true when the value is usable. pMax (the status path) also rejects manually set
-        /// values, while analog values accept them. Flag names are joined with " | ", e.g.
-        /// "UNRELIABLE_HDW | UNRELIABLE_MANU".
+        /// Returns true when the value is usable. pRejectManuallySet (the status path) also rejects
+        /// manually set values, while analog values accept them. Flag names are joined with " | ",
+        /// e.g. "UNRELIABLE_HDW | UNRELIABLE_MANU".
         /// </summary>
-        private static bool IsTakeValueCore(Int16 pFlags, out string pMessage, bool pMax) {
+        private static bool IsTakeValueCore(Int16 pFlags, out string pMessage, bool pRejectManuallySet) {
             const Int16 InitFlags = unchecked((Int16)0xFFFF);
             if (pFlags == InitFlags) {
                 pMessage = "Нет данных";
@@ -305,27 +305,27 @@ namespace TmCommander.Threads {
             TagFlags flags = (TagFlags)pFlags;
 
             pMessage = null;
-            bool isDebug = true;
+            bool isValid = true;
             if ((flags & TagFlags.UNRELIABLE_HDW) != 0) {
-                isDebug = false;
+                isValid = false;
                 pMessage += "UNRELIABLE_HDW";
             }
             if ((flags & TagFlags.UNRELIABLE_MANU) != 0) {
-                isDebug = false;
+                isValid = false;
                 if (pMessage != null) {
                     pMessage += " | ";
                 }
                 pMessage += "UNRELIABLE_MANU";
             }
-            if (pMax && (flags & TagFlags.MANUALLY_SET) != 0) {
-                isDebug = false;
+            if (pRejectManuallySet && (flags & TagFlags.MANUALLY_SET) != 0) {
+                isValid = false;
                 if (pMessage != null) {
                     pMessage += " | ";
                 }
                 pMessage += "MANUALLY_SET";
             }
 
-            return isDebug;
+            return isValid;
         }
 
         /// <summary>

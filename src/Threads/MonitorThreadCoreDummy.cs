@@ -79,7 +79,7 @@ namespace TmCommander.Threads {
 
                 // Simulated overall power is IntervalInMs plus every restriction's GetPower. For
                 // example, two restrictions of 200 each give 1400.
-                double elapsed = IntervalInMs;
+                double simulatedPower = IntervalInMs;
 
                 double powerSum = 0;
                 // Item states and powers change randomly only while no job is created, so a job
@@ -98,11 +98,11 @@ namespace TmCommander.Threads {
                                 // An undefined item becomes On with 80% chance and Off with 10%;
                                 // otherwise it stays undefined. A defined item turns Undefined
                                 // with 5% chance per cycle.
-                                int percent29 = msRandom.Next(0, 100);
-                                if (percent29 < 80) {
+                                int percent = msRandom.Next(0, 100);
+                                if (percent < 80) {
                                     item.WriteValues(ObjectState.On, null);
                                 } else {
-                                    if (percent29 < 90) {
+                                    if (percent < 90) {
                                         item.WriteValues(ObjectState.Off, null);
                                     }
                                 }
@@ -116,7 +116,7 @@ namespace TmCommander.Threads {
                     }
 
                     restr.UpdateResultInfo();
-                    elapsed += restr.GetPower();
+                    simulatedPower += restr.GetPower();
                     if (restr.JobChecked) {
                         double? restrPower = restr.Power;
                         if (restrPower.HasValue) {
@@ -125,7 +125,7 @@ namespace TmCommander.Threads {
                     }
                 }
 
-                double? power = elapsed;
+                double? power = simulatedPower;
                 modelMonitor.Power = power;
                 if (powerSum == 0) {
                     modelMonitor.JobPower = null;

@@ -34,8 +34,8 @@ namespace TmCommander.Threads
         }
         finally {
           // Runs even if MainCycle threw, so every item is stopped before the cursor is disposed.
-          foreach (var on in mJobStream.Items)
-            on.Stop();
+          foreach (var item in mJobStream.Items)
+            item.Stop();
           mJobItemCursor.Dispose();
         }
       }
@@ -66,23 +66,23 @@ namespace TmCommander.Threads
         if (mStopRequested)
           return;
         var nLastRefresh = 0;
-        foreach (var bn in mJobStream.Items) {
+        foreach (var item in mJobStream.Items) {
           if (mStopRequested)
             return;
-          if (bn.JobResult.Equals(JobResult.Undefined) && bn.RestrItem.ObjectState.Equals(ObjectState.On)) {
-            mJobItemCursor.Go(bn);
-            var d = DateTime.Now;
-            bn.AttemptCount = tryN;
-            bn.CommandTime = d;
-            var s = string.Format("{0}\t [ТС:{1}] Отключить, Попытка №{2} [{3}]", DateTime.Now, bn.CommandTagId, bn.AttemptCount, bn.ObjectName);
-            AppShell.Instance.Job.LogContent.AddLine(s);
-            var tmCommandReturnCode = TmFns.TurnOffObjectInBatch(mConnectionService.Connection, bn.RestrItem);
-            s = string.Format("{0}\t [ТС:{1}] Отключить, Результат:[{2}] [{3}]", DateTime.Now, bn.CommandTagId, tmCommandReturnCode, bn.ObjectName);
-            AppShell.Instance.Job.LogContent.AddLine(s);
+          if (item.JobResult.Equals(JobResult.Undefined) && item.RestrItem.ObjectState.Equals(ObjectState.On)) {
+            mJobItemCursor.Go(item);
+            var commandTime = DateTime.Now;
+            item.AttemptCount = tryN;
+            item.CommandTime = commandTime;
+            var line = string.Format("{0}\t [ТС:{1}] Отключить, Попытка №{2} [{3}]", DateTime.Now, item.CommandTagId, item.AttemptCount, item.ObjectName);
+            AppShell.Instance.Job.LogContent.AddLine(line);
+            var tmCommandReturnCode = TmFns.TurnOffObjectInBatch(mConnectionService.Connection, item.RestrItem);
+            line = string.Format("{0}\t [ТС:{1}] Отключить, Результат:[{2}] [{3}]", DateTime.Now, item.CommandTagId, tmCommandReturnCode, item.ObjectName);
+            AppShell.Instance.Job.LogContent.AddLine(line);
             // Polls every 100 ms until the object leaves On, the interval passes, for example 15
             // s, or Stop is called.
-            while (bn.RestrItem.ObjectState.Equals(ObjectState.On)
-                   && DateTime.Now.Subtract(d).TotalSeconds < CommandResult_IntervalInSec
+            while (item.RestrItem.ObjectState.Equals(ObjectState.On)
+                   && DateTime.Now.Subtract(commandTime).TotalSeconds < CommandResult_IntervalInSec
                    && !mStopRequested)
               Thread.Sleep(100);
             // Uses a post-increment, so the refresh first fires on the 11th commanded item and
@@ -100,14 +100,14 @@ namespace TmCommander.Threads
     private void OnStart()
     {
       // Items that are already Off count as Success and are never started.
-      foreach (var bn in mJobStream.Items) {
-        var value = bn.RestrItem;
-        switch (value.ObjectState) {
+      foreach (var item in mJobStream.Items) {
+        var restrItem = item.RestrItem;
+        switch (restrItem.ObjectState) {
           case ObjectState.Off:
-            bn.JobResult = JobResult.Success;
+            item.JobResult = JobResult.Success;
             continue;
         }
-        bn.Start();
+        item.Start();
       }
     }
     private readonly int CommandResult_IntervalInSec = 15;

@@ -100,8 +100,8 @@ namespace TmCommander.Threads
                 jobItem.CommandTime = DateTime.Now;
                 jobItem.AttemptCount += 1;
                 // Next(0, 100) returns 0 to 99, so values below 80 succeed 80 times in 100.
-                var num = msRandom.Next(0, 100);
-                if (num < 80) {
+                var percent = msRandom.Next(0, 100);
+                if (percent < 80) {
                   // Writes Off so the object state agrees with the Success result.
                   jobItem.RestrItem.WriteValues(ObjectState.Off);
                   jobItem.JobResult = JobResult.Success;
