@@ -72,14 +72,14 @@ namespace TmCommander.Forms
       // Turned off so that only the FileName column is shown.
       view.AutoGenerateColumns = false;
       GridFns.StyleGridToAlternatingRows(view);
-      var colTextFileName80 = new DataGridViewTextBoxColumn();
-      colTextFileName80.ReadOnly = true;
-      colTextFileName80.Name = "FileName";
-      colTextFileName80.DataPropertyName = "FileName";
-      colTextFileName80.HeaderText = "Файл";
-      colTextFileName80.HeaderCell.Style.Alignment = DataGridViewContentAlignment.TopCenter;
-      colTextFileName80.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-      view.Columns.Add(colTextFileName80);
+      var column = new DataGridViewTextBoxColumn();
+      column.ReadOnly = true;
+      column.Name = "FileName";
+      column.DataPropertyName = "FileName";
+      column.HeaderText = "Файл";
+      column.HeaderCell.Style.Alignment = DataGridViewContentAlignment.TopCenter;
+      column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+      view.Columns.Add(column);
     }
 
     private void _BindingSource1_CurrentChanged(object sender, EventArgs e)

@@ -302,10 +302,10 @@ namespace TmCommander.Model {
                                         mOwner.LogContent.AddLine("");
                                         mOwner.LogContent.AddLine("Отключено:");
                                     }
-                                    RestrItem item2 = item.RestrItem;
-                                    double memPower = item2.GetMemPower();
+                                    RestrItem restrItem = item.RestrItem;
+                                    double memPower = restrItem.GetMemPower();
                                     powerSumm += memPower;
-                                    mOwner.LogContent.AddLine(String.Format("[{0}] [{1}]\t Мощность = {2:N2} {3}", item2.CommandTagId, item2.ObjectName, memPower, AppShell.Instance.Graphic.Measure));
+                                    mOwner.LogContent.AddLine(String.Format("[{0}] [{1}]\t Мощность = {2:N2} {3}", restrItem.CommandTagId, restrItem.ObjectName, memPower, AppShell.Instance.Graphic.Measure));
                                 }
                             }
                         }

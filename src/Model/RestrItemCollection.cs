@@ -37,15 +37,15 @@ namespace TmCommander.Model
 
         protected override void ApplySortCore(PropertyDescriptor pProp, ListSortDirection pDirection)
         {
-            var parr = new List<RestrItem>( this.Items );
-            parr.Reverse( );
-            parr.Sort( RestrItem.GetComparer( pProp, pDirection ) );
+            var list = new List<RestrItem>( this.Items );
+            list.Reverse( );
+            list.Sort( RestrItem.GetComparer( pProp, pDirection ) );
 
             // Writes the sorted items back slot by slot. The count is unchanged because the same
             // items were only reordered.
             for (int i = 0; i < this.Count; ++i )
             {
-                SetItem( i, parr[i] );
+                SetItem( i, list[i] );
             }
 
             mIsSorted = true;
