@@ -201,7 +201,6 @@ namespace TmCommander.Forms {
 
       //--------------------------------------------------------------------------------
       private void JobNewFired( object sender, EventArgs e ) {
-         Job _job = mShell.Job;
          UpdateJobTools( true );
          // Empties the core source so the Add on the next run makes the new Core the only, and
          // current, item. Otherwise the bound text boxes would keep showing the first core.
@@ -442,16 +441,16 @@ namespace TmCommander.Forms {
       //--------------------------------------------------------------------------------
       private void JobStreamsGrid_AddStopButton() {
          DataGridView _grid = _JobStreamsDataGridView;
-         DataGridViewButtonEhColumn _detailsButtonColumn = new SSH.Eula.WinForms.DataGridViewButtonEhColumn();
-         _detailsButtonColumn.ReadOnly = true;
-         _detailsButtonColumn.Name = "StopButton";
-         _detailsButtonColumn.DataPropertyName = "ProcessStage";
-         _detailsButtonColumn.HeaderText = "";
-         _detailsButtonColumn.Text = "Стоп";
-         _detailsButtonColumn.UseColumnTextForButtonValue = true;
-         _detailsButtonColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-         _detailsButtonColumn.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
-         _grid.Columns.Add( _detailsButtonColumn );
+         DataGridViewButtonEhColumn _stopButtonColumn = new SSH.Eula.WinForms.DataGridViewButtonEhColumn();
+         _stopButtonColumn.ReadOnly = true;
+         _stopButtonColumn.Name = "StopButton";
+         _stopButtonColumn.DataPropertyName = "ProcessStage";
+         _stopButtonColumn.HeaderText = "";
+         _stopButtonColumn.Text = "Стоп";
+         _stopButtonColumn.UseColumnTextForButtonValue = true;
+         _stopButtonColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+         _stopButtonColumn.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+         _grid.Columns.Add( _stopButtonColumn );
       }
 
       //--------------------------------------------------------------------------------
@@ -838,20 +837,14 @@ namespace TmCommander.Forms {
 
       //--------------------------------------------------------------------------------
       private void _MonitorBindingSource_BindingComplete( object sender, BindingCompleteEventArgs e ) {
-         Binding thisBinding = e.Binding;
-         BindingManagerBase cm = thisBinding.BindingManagerBase;
       }
 
       //--------------------------------------------------------------------------------
       private void _JobBindingSource_BindingComplete( object sender, BindingCompleteEventArgs e ) {
-         Binding thisBinding = e.Binding;
-         BindingManagerBase cm = thisBinding.BindingManagerBase;
       }
 
       //--------------------------------------------------------------------------------
       private void _StreamCollectionBindingSource_BindingComplete( object sender, BindingCompleteEventArgs e ) {
-         Binding thisBinding = e.Binding;
-         BindingManagerBase cm = thisBinding.BindingManagerBase;
       }
 
       //--------------------------------------------------------------------------------
