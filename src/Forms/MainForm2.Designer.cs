@@ -37,7 +37,7 @@ namespace TmCommander.Forms {
          this._MainDataGridView = new System.Windows.Forms.DataGridView();
          this.panel1 = new System.Windows.Forms.Panel();
          this._MeasureLabel1 = new System.Windows.Forms.Label();
-         this.textBox1 = new System.Windows.Forms.TextBox();
+         this.jobPowerBox = new System.Windows.Forms.TextBox();
          this.label6 = new System.Windows.Forms.Label();
          this.splitter1 = new System.Windows.Forms.Splitter();
          this._JobPanel = new System.Windows.Forms.Panel();
@@ -60,11 +60,11 @@ namespace TmCommander.Forms {
          this._JobParamsPanel2 = new System.Windows.Forms.Panel();
          this._UsesStreamsCheckBox = new System.Windows.Forms.CheckBox();
          this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-         this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
-         this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
+         this.runJobToolStripButton = new System.Windows.Forms.ToolStripButton();
+         this.breakJobToolStripButton = new System.Windows.Forms.ToolStripButton();
          this._ToolStripProgressBar = new System.Windows.Forms.ToolStripProgressBar();
          this.statusStrip = new System.Windows.Forms.StatusStrip();
-         this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
+         this.connectionStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
          this._TopPanel = new System.Windows.Forms.Panel();
          this.checkedValueMeasureLabel = new System.Windows.Forms.Label();
          this.checkedValueTitleLabel = new System.Windows.Forms.Label();
@@ -77,7 +77,7 @@ namespace TmCommander.Forms {
          this.showItemsToolStripButton = new System.Windows.Forms.ToolStripButton();
          this.mExitToolStripButton = new System.Windows.Forms.ToolStripButton();
          this._LogToolStripButton = new System.Windows.Forms.ToolStripButton();
-         this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+         this.switchOnAllToolStripButton = new System.Windows.Forms.ToolStripButton();
          this._LogOpenFileDialog = new System.Windows.Forms.OpenFileDialog();
          this._JobStreamCollectionBindingSource = new System.Windows.Forms.BindingSource( this.components );
          this.itemsBindingSource = new System.Windows.Forms.BindingSource( this.components );
@@ -239,7 +239,7 @@ namespace TmCommander.Forms {
          // panel1
          // 
          this.panel1.Controls.Add( this._MeasureLabel1 );
-         this.panel1.Controls.Add( this.textBox1 );
+         this.panel1.Controls.Add( this.jobPowerBox );
          this.panel1.Controls.Add( this.label6 );
          this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
          this.panel1.Location = new System.Drawing.Point( 0, 265 );
@@ -257,19 +257,19 @@ namespace TmCommander.Forms {
          this._MeasureLabel1.TabIndex = 9;
          this._MeasureLabel1.Text = "МВт";
          // 
-         // textBox1
+         // jobPowerBox
          // 
-         this.textBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-         this.textBox1.BackColor = System.Drawing.SystemColors.ButtonFace;
-         this.textBox1.DataBindings.Add( new System.Windows.Forms.Binding( "Text", this._MonitorBindingSource, "JobPower", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, null, "N3" ) );
-         this.textBox1.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)) );
-         this.textBox1.ForeColor = System.Drawing.Color.Red;
-         this.textBox1.Location = new System.Drawing.Point( 565, 3 );
-         this.textBox1.Name = "textBox1";
-         this.textBox1.ReadOnly = true;
-         this.textBox1.Size = new System.Drawing.Size( 117, 23 );
-         this.textBox1.TabIndex = 8;
-         this.textBox1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+         this.jobPowerBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+         this.jobPowerBox.BackColor = System.Drawing.SystemColors.ButtonFace;
+         this.jobPowerBox.DataBindings.Add( new System.Windows.Forms.Binding( "Text", this._MonitorBindingSource, "JobPower", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, null, "N3" ) );
+         this.jobPowerBox.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)) );
+         this.jobPowerBox.ForeColor = System.Drawing.Color.Red;
+         this.jobPowerBox.Location = new System.Drawing.Point( 565, 3 );
+         this.jobPowerBox.Name = "jobPowerBox";
+         this.jobPowerBox.ReadOnly = true;
+         this.jobPowerBox.Size = new System.Drawing.Size( 117, 23 );
+         this.jobPowerBox.TabIndex = 8;
+         this.jobPowerBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
          // 
          // label6
          // 
@@ -493,8 +493,8 @@ namespace TmCommander.Forms {
          // toolStrip1
          // 
          this.toolStrip1.Items.AddRange( new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripButton2,
-            this.toolStripButton3,
+            this.runJobToolStripButton,
+            this.breakJobToolStripButton,
             this._ToolStripProgressBar} );
          this.toolStrip1.Location = new System.Drawing.Point( 3, 18 );
          this.toolStrip1.Name = "toolStrip1";
@@ -502,27 +502,27 @@ namespace TmCommander.Forms {
          this.toolStrip1.Stretch = true;
          this.toolStrip1.TabIndex = 1;
          // 
-         // toolStripButton2
+         // runJobToolStripButton
          // 
-         this.toolStripButton2.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-         this.toolStripButton2.Image = global::TmCommander.Properties.Resources.Run;
-         this.toolStripButton2.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-         this.toolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-         this.toolStripButton2.Name = "toolStripButton2";
-         this.toolStripButton2.Size = new System.Drawing.Size( 75, 28 );
-         this.toolStripButton2.Tag = "JOB_RUN";
-         this.toolStripButton2.Text = "Старт";
+         this.runJobToolStripButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+         this.runJobToolStripButton.Image = global::TmCommander.Properties.Resources.Run;
+         this.runJobToolStripButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+         this.runJobToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+         this.runJobToolStripButton.Name = "runJobToolStripButton";
+         this.runJobToolStripButton.Size = new System.Drawing.Size( 75, 28 );
+         this.runJobToolStripButton.Tag = "JOB_RUN";
+         this.runJobToolStripButton.Text = "Старт";
          // 
-         // toolStripButton3
+         // breakJobToolStripButton
          // 
-         this.toolStripButton3.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-         this.toolStripButton3.Image = global::TmCommander.Properties.Resources.Stop;
-         this.toolStripButton3.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-         this.toolStripButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
-         this.toolStripButton3.Name = "toolStripButton3";
-         this.toolStripButton3.Size = new System.Drawing.Size( 70, 28 );
-         this.toolStripButton3.Tag = "JOB_BREAK";
-         this.toolStripButton3.Text = "Стоп";
+         this.breakJobToolStripButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+         this.breakJobToolStripButton.Image = global::TmCommander.Properties.Resources.Stop;
+         this.breakJobToolStripButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+         this.breakJobToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+         this.breakJobToolStripButton.Name = "breakJobToolStripButton";
+         this.breakJobToolStripButton.Size = new System.Drawing.Size( 70, 28 );
+         this.breakJobToolStripButton.Tag = "JOB_BREAK";
+         this.breakJobToolStripButton.Text = "Стоп";
          // 
          // _ToolStripProgressBar
          // 
@@ -534,18 +534,18 @@ namespace TmCommander.Forms {
          // statusStrip
          // 
          this.statusStrip.Items.AddRange( new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripStatusLabel1} );
+            this.connectionStatusLabel} );
          this.statusStrip.Location = new System.Drawing.Point( 0, 624 );
          this.statusStrip.Name = "statusStrip";
          this.statusStrip.Size = new System.Drawing.Size( 1218, 25 );
          this.statusStrip.TabIndex = 4;
          this.statusStrip.Text = "statusStrip1";
          // 
-         // toolStripStatusLabel1
+         // connectionStatusLabel
          // 
-         this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
-         this.toolStripStatusLabel1.Size = new System.Drawing.Size( 151, 20 );
-         this.toolStripStatusLabel1.Text = "toolStripStatusLabel1";
+         this.connectionStatusLabel.Name = "connectionStatusLabel";
+         this.connectionStatusLabel.Size = new System.Drawing.Size( 151, 20 );
+         this.connectionStatusLabel.Text = "toolStripStatusLabel1";
          // 
          // _TopPanel
          // 
@@ -620,7 +620,7 @@ namespace TmCommander.Forms {
             this.showItemsToolStripButton,
             this.mExitToolStripButton,
             this._LogToolStripButton,
-            this.toolStripButton1} );
+            this.switchOnAllToolStripButton} );
          this._ToolStrip.Location = new System.Drawing.Point( 0, 0 );
          this._ToolStrip.Name = "_ToolStrip";
          this._ToolStrip.Size = new System.Drawing.Size( 1218, 31 );
@@ -683,16 +683,16 @@ namespace TmCommander.Forms {
          this._LogToolStripButton.ToolTipText = "Журнал запуска заданий";
          this._LogToolStripButton.Click += new System.EventHandler( this._LogToolStripButton_Click );
          // 
-         // toolStripButton1
+         // switchOnAllToolStripButton
          // 
-         this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-         this.toolStripButton1.Image = ((System.Drawing.Image)(resources.GetObject( "toolStripButton1.Image" )));
-         this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-         this.toolStripButton1.Name = "toolStripButton1";
-         this.toolStripButton1.Size = new System.Drawing.Size( 108, 28 );
-         this.toolStripButton1.Text = "Switch ON All!";
-         this.toolStripButton1.ToolTipText = "Включить все что есть :(";
-         this.toolStripButton1.Click += new System.EventHandler( this.toolStripButton1_Click );
+         this.switchOnAllToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+         this.switchOnAllToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject( "switchOnAllToolStripButton.Image" )));
+         this.switchOnAllToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+         this.switchOnAllToolStripButton.Name = "switchOnAllToolStripButton";
+         this.switchOnAllToolStripButton.Size = new System.Drawing.Size( 108, 28 );
+         this.switchOnAllToolStripButton.Text = "Switch ON All!";
+         this.switchOnAllToolStripButton.ToolTipText = "Включить все что есть :(";
+         this.switchOnAllToolStripButton.Click += new System.EventHandler( this.switchOnAllToolStripButton_Click );
          // 
          // _LogOpenFileDialog
          // 
@@ -791,8 +791,8 @@ namespace TmCommander.Forms {
       private System.Windows.Forms.BindingSource _JobBindingSource;
       private System.Windows.Forms.Panel panel3;
       private System.Windows.Forms.ToolStrip toolStrip1;
-      private System.Windows.Forms.ToolStripButton toolStripButton2;
-      private System.Windows.Forms.ToolStripButton toolStripButton3;
+      private System.Windows.Forms.ToolStripButton runJobToolStripButton;
+      private System.Windows.Forms.ToolStripButton breakJobToolStripButton;
       private System.Windows.Forms.BindingSource _JobStreamCollectionBindingSource;
       private System.Windows.Forms.Label checkedValueTitleLabel;
       private System.Windows.Forms.ToolStripProgressBar _ToolStripProgressBar;
@@ -824,12 +824,12 @@ namespace TmCommander.Forms {
       private System.Windows.Forms.Label checkedValueMeasureLabel2;
       private System.Windows.Forms.Panel panel1;
       private System.Windows.Forms.Label _MeasureLabel1;
-      private System.Windows.Forms.TextBox textBox1;
+      private System.Windows.Forms.TextBox jobPowerBox;
       private System.Windows.Forms.Label label6;
       private System.Windows.Forms.Label label7;
       private System.Windows.Forms.StatusStrip statusStrip;
-      private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
-      private System.Windows.Forms.ToolStripButton toolStripButton1;
+      private System.Windows.Forms.ToolStripStatusLabel connectionStatusLabel;
+      private System.Windows.Forms.ToolStripButton switchOnAllToolStripButton;
       private System.Windows.Forms.ToolStripButton changeGraphicToolStripButton;
       private System.Windows.Forms.ToolStripButton showItemsToolStripButton;
       private System.Windows.Forms.Panel panel2;

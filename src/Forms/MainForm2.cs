@@ -34,7 +34,7 @@ namespace TmCommander.Forms {
          base.OnLoad( e );
 
          // Clears the designer placeholder until UpdateStatus reports the connection state.
-         toolStripStatusLabel1.Text = null;
+         connectionStatusLabel.Text = null;
          mShell = AppShell.Instance;
 
          mShell.MainFormBaseService = this;
@@ -77,7 +77,7 @@ namespace TmCommander.Forms {
          // Mono's 7-argument Binding constructor leaves formatting off, which would ignore the
          // format strings of these boxes. Mono also parses a number back only without group
          // separators, so a box showing 1,805.700 could not be left; it is parsed as on .NET.
-         foreach( Control _box in new Control[] { checkedValueBox, textBox1, _JobStartValueTextBox, _JobDescentTextBox, _JobDescentInPercTextBox } ) {
+         foreach( Control _box in new Control[] { checkedValueBox, jobPowerBox, _JobStartValueTextBox, _JobDescentTextBox, _JobDescentInPercTextBox } ) {
             Binding _binding = _box.DataBindings[ "Text" ];
             _binding.FormattingEnabled = true;
             _binding.Parse += new ConvertEventHandler( FormattedBinding_Parse );
@@ -139,7 +139,7 @@ namespace TmCommander.Forms {
       private void UpdateUi_Graphic() {
          // The switch-on-all button is shown only when the graphic title ends in "unsafe", in any
          // letter case. It is re-evaluated after every graphic change.
-         toolStripButton1.Visible = mShell.Graphic.Title.EndsWith( "unsafe", StringComparison.OrdinalIgnoreCase );
+         switchOnAllToolStripButton.Visible = mShell.Graphic.Title.EndsWith( "unsafe", StringComparison.OrdinalIgnoreCase );
          Text = mShell.Graphic.Title;
          _MeasureLabel1.Text = mShell.Graphic.Measure;
          _gridColumnName1.HeaderText = mShell.Graphic.QueueName1Title;
@@ -826,7 +826,7 @@ namespace TmCommander.Forms {
       //--------------------------------------------------------------------------------
       public void UpdateStatus( bool isConnected ) {
          // Left blank while connected; the designer text is cleared in OnLoad for the same reason.
-         toolStripStatusLabel1.Text = isConnected ? "" : "Нет соединения с сервером";
+         connectionStatusLabel.Text = isConnected ? "" : "Нет соединения с сервером";
       }
 
 
@@ -862,7 +862,7 @@ namespace TmCommander.Forms {
       /// Each item gets its own connection, which is disposed in finally even when the command
       /// throws. An exception ends the loop and leaves the remaining items untouched.
       /// </summary>
-      private void toolStripButton1_Click( object sender, EventArgs e ) {
+      private void switchOnAllToolStripButton_Click( object sender, EventArgs e ) {
          // switch on all rec
          foreach( Restr _restr in mShell.RestrCollection.OrderedList ) {
             foreach( var item in _restr.Items ) {

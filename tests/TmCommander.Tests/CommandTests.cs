@@ -64,7 +64,7 @@ namespace TmCommander.Tests
             {
                 RestrItem[] items = session.Shell.RestrCollection[0].Items.ToArray();
                 Harness.WaitFor(() => items[0].ObjectState == ObjectState.Off);
-                ToolStripButton button = Harness.Field<ToolStripButton>(session.Form, "toolStripButton1");
+                ToolStripButton button = Harness.Field<ToolStripButton>(session.Form, "switchOnAllToolStripButton");
                 Assert.True(button.Visible);
 
                 button.PerformClick();

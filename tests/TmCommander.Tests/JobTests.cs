@@ -29,7 +29,7 @@ namespace TmCommander.Tests
                 AppShell shell = session.Shell;
                 Job job = shell.Job;
                 // Start, Stop, Исходное состояние, Выбрать график.
-                string[] buttons = { "toolStripButton2", "toolStripButton3", "mNewJobToolStripButton", "changeGraphicToolStripButton" };
+                string[] buttons = { "runJobToolStripButton", "breakJobToolStripButton", "mNewJobToolStripButton", "changeGraphicToolStripButton" };
                 Assert.Equal(new[] { false, false, false, true }, CommandStates(session, buttons));
                 Harness.WaitFor(() => shell.RestrCollection.All(q => q.Items.All(i => i.ObjectState != ObjectState.Undefined)));
                 CheckAllQueues(shell);

@@ -30,8 +30,8 @@ namespace TmCommander.Tests
                 Assert.Equal(3, queues[0].ItemCount);
                 Assert.Null(queues[1].Power);
                 Assert.Equal(500, shell.Monitor.Power);
-                Assert.Equal("", Harness.Field<ToolStripStatusLabel>(session.Form, "toolStripStatusLabel1").Text);
-                Assert.False(Harness.Field<ToolStripButton>(session.Form, "toolStripButton1").Visible);
+                Assert.Equal("", Harness.Field<ToolStripStatusLabel>(session.Form, "connectionStatusLabel").Text);
+                Assert.False(Harness.Field<ToolStripButton>(session.Form, "switchOnAllToolStripButton").Visible);
             }
             // A schedule with no feeders still reads the total power.
             using (var session = new Session(false, 2))
@@ -46,7 +46,7 @@ namespace TmCommander.Tests
         {
             using (var session = new Session(false, 0, "NoServer.xml"))
             {
-                ToolStripStatusLabel status = Harness.Field<ToolStripStatusLabel>(session.Form, "toolStripStatusLabel1");
+                ToolStripStatusLabel status = Harness.Field<ToolStripStatusLabel>(session.Form, "connectionStatusLabel");
                 Harness.WaitFor(() => status.Text == "Нет соединения с сервером");
                 Assert.False(session.Shell.Monitor.IsConnected);
                 Assert.Null(session.Shell.Monitor.Power);
@@ -83,7 +83,7 @@ namespace TmCommander.Tests
 
                 Assert.True(shell.RestrCollection.All(q => q.JobChecked));
                 // Queues with no known state add nothing.
-                TextBox selectedPower = Harness.Field<TextBox>(session.Form, "textBox1");
+                TextBox selectedPower = Harness.Field<TextBox>(session.Form, "jobPowerBox");
                 Harness.WaitFor(() => selectedPower.Text == "12.500");
             }
         }
